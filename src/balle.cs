@@ -44,9 +44,8 @@ public class balle : MonoBehaviour
             this.Start();
             this.GetComponent<Transform>().position = new Vector3(0.0f, 5f, 0.0f);
         }
-        // The far limit is z = 30, not the mirror of -21, so the two ends are not symmetric about
-        // the origin.
-        if ((double) this.GetComponent<Transform>().position.z > 30.0)
+        // The far limit is z = 21, the mirror of -21.
+        if ((double) this.GetComponent<Transform>().position.z > 21.0)
         {
             ((score) GameObject.Find("Main Camera").GetComponent(typeof (score))).increaseScore(1);
             this.Start();

@@ -32,12 +32,11 @@ public class racket1 : MonoBehaviour
             this.GetComponent<Transform>().Translate(new Vector3((float) this.speed, 0.0f, 0.0f)*Time.deltaTime);
         if (Input.GetButton("down"))
             this.GetComponent<Transform>().Translate(new Vector3((float) -this.speed, 0.0f, 0.0f)*Time.deltaTime);
-        // The clamp uses world x after the move, keeping the paddle within -12 to 23, which is not
-        // centred on zero.
-        if ((double) this.GetComponent<Transform>().position.x > (double) 23)
+        // The clamp uses world x after the move, keeping the paddle within -12 to 12.
+        if ((double) this.GetComponent<Transform>().position.x > 12.0)
         {
             var pos = this.GetComponent<Transform>().position;
-            pos.x = 23;
+            pos.x = 12f;
             this.GetComponent<Transform>().position = pos;
         }
         if ((double) this.GetComponent<Transform>().position.x < -12.0)
