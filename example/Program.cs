@@ -15,6 +15,7 @@ public static class Program
     {
         score board = new GameObject("Main Camera").AddComponent<score>();
         GameObject ball = Program.Place("ball", 0f, 0f);
+        Transform ballAt = ball.GetComponent<Transform>();
         Rigidbody body = ball.AddComponent<Rigidbody>();
         balle ballScript = ball.AddComponent<balle>();
         GameObject player = Program.Place("player", 0f, 19f);
@@ -42,7 +43,6 @@ public static class Program
             if (words.Length == 0 || !int.TryParse(words[words.Length - 1], out frames))
                 continue;
             Input.held = words[..^1];
-            Transform ballAt = ball.GetComponent<Transform>();
             for (int frame = 0; frame < frames; frame++)
             {
                 board.Update();
