@@ -30,8 +30,8 @@ public class balle : MonoBehaviour
         this.rb = (Rigidbody) this.GetComponent(typeof (Rigidbody));
         this.invert = 1;
         this.towardsPlayer = 1;
-        // Every serve starts with the same velocity, x = 10 and z = 8, with no vertical part.
-        this.rb.velocity = new Vector3(10f, 0.0f, 8f);
+        // Every serve starts with the same velocity, x = 10 and z = -8, with no vertical part.
+        this.rb.velocity = new Vector3(10f, 0.0f, -8f);
     }
 
     public virtual void Update()

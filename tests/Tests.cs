@@ -42,8 +42,11 @@ public class Tests
     public void ServeLaunchesTheBall()
     {
         balle ball = Ball();
-        Assert.Equal((10f, 0f, 8f), Velocity(ball));
+        Assert.Equal((10f, 0f, -8f), Velocity(ball));
         Assert.Equal((1, 1), (ball.invert, ball.towardsPlayer));
+        float served = ball.rb.velocity.z;
+        Hit(ball, "wall");
+        Assert.Equal(Math.Sign(served), Math.Sign(ball.rb.velocity.z));
     }
 
     [Fact]
@@ -73,7 +76,7 @@ public class Tests
         ball.Update();
         Assert.Equal((0, 1), (board.playerScore, board.ennemyScore));
         Assert.Equal((0f, 5f, 0f), (at.position.x, at.position.y, at.position.z));
-        Assert.Equal((10f, 0f, 8f), Velocity(ball));
+        Assert.Equal((10f, 0f, -8f), Velocity(ball));
         at.position = new Vector3(3f, 5f, 21.5f);
         ball.Update();
         Assert.Equal((1, 1), (board.playerScore, board.ennemyScore));
@@ -131,11 +134,11 @@ public class Tests
     [Fact]
     public void ExamplePlaysUntilAPointIsScored()
     {
-        Console.SetIn(new StringReader("up 50\n250\n"));
+        Console.SetIn(new StringReader("up 50\n300\n"));
         string[] expected =
         {
-            "ball (10.0, 5.0, 8.0)  player x 10.0  ennemy x 9.1", "EnnemyScore: 0", "PlayerScore: 0",
-            "ball (11.2, 5.0, 9.3)  player x 10.0  ennemy x 11.2", "EnnemyScore: 1", "PlayerScore: 0",
+            "ball (10.0, 5.0, -8.0)  player x 10.0  ennemy x 9.1", "EnnemyScore: 0", "PlayerScore: 0",
+            "ball (0.4, 5.0, -0.3)  player x 10.0  ennemy x -0.1", "EnnemyScore: 1", "PlayerScore: 0",
         };
         Assert.Equal(expected, Output(Program.Main).Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
     }
