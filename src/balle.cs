@@ -60,7 +60,7 @@ public class balle : MonoBehaviour
             // Every wall hit flips the x sign while the z sign still follows towardsPlayer. For
             // example, with invert at 1 and towardsPlayer at 1, a wall hit gives (-30, 0, -20).
             this.invert *= -1;
-            this.rb.velocity = new Vector3(30f*(float) this.invert, 0.0f, -20f*(float) this.towardsPlayer);
+            this.rb.velocity = new Vector3(30f*this.invert, 0.0f, -20f*this.towardsPlayer);
         }
         else
         {
@@ -68,14 +68,14 @@ public class balle : MonoBehaviour
             {
                 // With towardsPlayer at 1, the z velocity is -15.
                 this.towardsPlayer = 1;
-                this.rb.velocity = new Vector3(20f*(float) this.invert, 0.0f, -15f*(float) this.towardsPlayer);
+                this.rb.velocity = new Vector3(20f*this.invert, 0.0f, -15f*this.towardsPlayer);
                 return;
             }
             if (other.gameObject.name == "ennemy")
             {
                 // With towardsPlayer at -1, the z velocity is +28, and the paddle stops chasing.
                 this.towardsPlayer = -1;
-                this.rb.velocity = new Vector3(20f*(float) this.invert, 0.0f, -28f*(float) this.towardsPlayer);
+                this.rb.velocity = new Vector3(20f*this.invert, 0.0f, -28f*this.towardsPlayer);
             }
         }
     }

@@ -29,9 +29,9 @@ public class racket1 : MonoBehaviour
     public virtual void paddle()
     {
         if (Input.GetButton("up"))
-            this.GetComponent<Transform>().Translate(new Vector3((float) this.speed, 0.0f, 0.0f)*Time.deltaTime);
+            this.GetComponent<Transform>().Translate(new Vector3(this.speed, 0.0f, 0.0f)*Time.deltaTime);
         if (Input.GetButton("down"))
-            this.GetComponent<Transform>().Translate(new Vector3((float) -this.speed, 0.0f, 0.0f)*Time.deltaTime);
+            this.GetComponent<Transform>().Translate(new Vector3(-this.speed, 0.0f, 0.0f)*Time.deltaTime);
         // The clamp uses world x after the move, keeping the paddle within -12 to 12.
         if ((double) this.GetComponent<Transform>().position.x > 12.0)
         {
