@@ -46,7 +46,7 @@ public class score : MonoBehaviour
     {
         // The skin is assigned only when it differs, so the field must be set in the inspector to
         // style the labels.
-        if ((UnityEngine.Object) GUI.skin != (UnityEngine.Object) this.scoreSkin)
+        if (GUI.skin != this.scoreSkin)
             GUI.skin = this.scoreSkin;
         GUI.Label(new Rect(10f, 10f, 300f, 30f), "EnnemyScore: " + playerScore.ToString());
         GUI.Label(new Rect(10f, 35f, 300f, 30f), Boo.Lang.Runtime.RuntimeServices.op_Addition("PlayerScore: ", ennemyScore.ToString()));
